@@ -1,0 +1,101 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class HittingInActiveCollsionScript : MonoBehaviour {
+
+	float CollisionHitThreshold = 25; 
+	// Use this for initialization
+	void Start ()
+	{
+	}
+
+	// Update is called once per frame
+	void Update () 
+	{
+
+	}
+
+
+	void OnCollisionEnter(Collision collision)
+	{
+		Debug.Log ("Collider Name is"+collision.collider.tag);
+
+
+        // A robber car gets its fire effect and slow motion only on its first hit. The
+        // isalreadyhit flag is set after this block, so later hits skip it.
+        if(collision.collider.gameObject.tag== "Robber1" && !collision.collider.gameObject.transform.GetComponentInParent<VehicleAlreadyHitCheckScript>().isalreadyhit)
+			{
+				print ("wait");
+				collision.collider.gameObject.transform.GetComponentInParent<VehicleAlreadyHitCheckScript>().onfire();
+            // At 0.4 time scale, Wait's one-second delay lasts about 2.5 real seconds before
+            // normal speed returns.
+            Time.timeScale = .4f;
+            StartCoroutine(Wait());
+            collision.collider.gameObject.transform.GetComponentInParent<VehicleAlreadyHitCheckScript>().isalreadyhit = true;
+				}
+
+		// This runs on every hit with a Robber1 collider, not just the first. Each hit pulls off
+		// whatever wheel children are still attached.
+		if(collision.collider.gameObject.tag== "Robber1")
+		{
+			print ("colllider");
+			// The object holding ChildrenofWheels is searched from the vehicle root that holds
+			// VehicleAlreadyHitCheckScript. If either one is missing, this throws.
+			var children = collision.collider.gameObject.transform.GetComponentInParent<VehicleAlreadyHitCheckScript>().gameObject.GetComponentInChildren<ChildrenofWheels>().gameObject;
+			for (int childcount = 0; childcount < children.transform.childCount; childcount++) 
+			{
+
+				print ("colllider");
+				children.transform.GetChild (childcount).gameObject.AddComponent<Rigidbody> ().AddForce(transform.up * 1000);
+				children.transform.GetChild (childcount).gameObject.GetComponent<Rigidbody> ().mass = 10;
+				children.transform.GetChild (childcount).transform.gameObject.AddComponent<BoxCollider> ();
+			
+				// Each child is unparented inside the loop while the loop counts up, so the next
+				// child shifts down into the freed index. Only about half the children are
+				// detached per pass; for example, 4 wheels give 2.
+				children.transform.GetChild (childcount).transform.SetParent (null);
+			}
+			Debug.Log ("Coming Inside Police Car Inactive Check................");
+			Rigidbody a = collision.collider.gameObject.transform.GetComponentInParent<Rigidbody> ();
+			a.mass = 300;
+			a.AddForce (transform.up * 100000);
+		}
+
+	}
+
+	void OnTriggerEnter (Collider other)
+	{
+        
+    }
+
+    /// <summary>
+    /// Same break-apart as the collision path, but it starts from this object's own parent vehicle.
+    /// The slow motion and the hit flag are left out.
+    /// </summary>
+    public void cardestroy()
+    {
+        var children = transform.gameObject.transform.GetComponentInParent<VehicleAlreadyHitCheckScript>().gameObject.GetComponentInChildren<ChildrenofWheels>().gameObject;
+        for (int childcount = 0; childcount < children.transform.childCount; childcount++)
+        {
+
+            print("colllider");
+            children.transform.GetChild(childcount).gameObject.AddComponent<Rigidbody>().AddForce(transform.up * 1000);
+            children.transform.GetChild(childcount).gameObject.GetComponent<Rigidbody>().mass = 10;
+            children.transform.GetChild(childcount).transform.gameObject.AddComponent<BoxCollider>();
+
+            children.transform.GetChild(childcount).transform.SetParent(null);
+        }
+        Rigidbody a = transform.gameObject.transform.GetComponentInParent<Rigidbody>();
+        a.mass = 300;
+        a.AddForce(transform.up * 100000);
+    }
+
+    IEnumerator Wait()
+    {
+        yield return new WaitForSeconds(1);
+        Time.timeScale = 1f;
+    }
+
+
+}
