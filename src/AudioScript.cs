@@ -30,15 +30,20 @@ public class AudioScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Built in Awake so the source exists before any other script's Start can click.
+	/// Built in Awake so the sources exist before any other script's Start can click or play music.
 	/// </summary>
 	private void Awake()
 	{
 		buttonClickSource = getAudioSource(buttonClick, false, false, 1f);
+		bgMusicAudioSource = getAudioSource(bgMusic, true, false, 1f);
 	}
 
 	public void playMusic(int animation)
 	{
+		if (StaticVariables.soundsEnabled)
+		{
+			bgMusicAudioSource.Play();
+		}
 	}
 
 	public void playButtonClickSound()

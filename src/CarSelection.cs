@@ -51,7 +51,7 @@ public class CarSelection : MonoBehaviour
 	private void Update()
 	{
 		// Reads 0 when the key has never been saved.
-		unlockedlevels = PlayerPrefs.GetInt("Unlockedlevels");
+		unlockedlevels = PlayerPrefs.GetInt("UnlockedLevels");
 		// Car 1 never shows a lock.
 		if (StaticVariables.CarId == 1)
 		{

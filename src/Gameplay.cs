@@ -188,11 +188,9 @@ public class Gameplay : MonoBehaviour {
 				robber.GetComponent<AIRespawnController> ().enabled = false;
 				GameObject enemy = robber.transform.GetComponentInChildren <ChildrenofWheels>().gameObject;
 				// Each child gets its own body and collider and is then unparented so it flies off
-				// freely. SetParent(null) does not shift later indices, because the loop reads
-				// GetChild(i) before detaching and childCount is re-read on each pass. Detaching
-				// moves the next child into slot i, though, so the loop visits only every other
-				// original child.
-				for (int i = 0; i < enemy.transform.childCount; i++) {
+				// freely. Detaching moves the later children down a slot, so the loop walks from the
+				// last child down.
+				for (int i = enemy.transform.childCount - 1; i >= 0; i--) {
 					print ("colllider");
 					// transform.up here is this object's up axis, not the robber's. Each piece is
 					// pushed relative to the player's orientation.
@@ -224,7 +222,7 @@ public class Gameplay : MonoBehaviour {
 				robber.GetComponent<AIRespawnController> ().enabled = false;
 				robber.tag = "Untagged";
 				GameObject enemy = robber.transform.GetComponentInChildren <ChildrenofWheels>().gameObject;
-				for (int i = 0; i < enemy.transform.childCount; i++) {
+				for (int i = enemy.transform.childCount - 1; i >= 0; i--) {
 					print ("colllider");
 					enemy.transform.GetChild (i).gameObject.AddComponent<Rigidbody> ().AddForce (transform.up * 1000);
 					enemy.transform.GetChild (i).gameObject.GetComponent<Rigidbody> ().mass = 10;
@@ -253,7 +251,7 @@ public class Gameplay : MonoBehaviour {
 				robber.GetComponent<AIDriverMotor>().enabled = false;
 				robber.GetComponent<AIRespawnController>().enabled = false;
 				GameObject enemy = robber.transform.GetComponentInChildren<ChildrenofWheels>().gameObject;
-				for (int i = 0; i < enemy.transform.childCount; i++)
+				for (int i = enemy.transform.childCount - 1; i >= 0; i--)
 				{
 					print("colllider");
 					enemy.transform.GetChild(i).gameObject.AddComponent<Rigidbody>().AddForce(transform.up * 1000);

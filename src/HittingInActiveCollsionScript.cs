@@ -43,7 +43,7 @@ public class HittingInActiveCollsionScript : MonoBehaviour {
 			// The object holding ChildrenofWheels is searched from the vehicle root that holds
 			// VehicleAlreadyHitCheckScript. If either one is missing, this throws.
 			var children = collision.collider.gameObject.transform.GetComponentInParent<VehicleAlreadyHitCheckScript>().gameObject.GetComponentInChildren<ChildrenofWheels>().gameObject;
-			for (int childcount = 0; childcount < children.transform.childCount; childcount++) 
+			for (int childcount = children.transform.childCount - 1; childcount >= 0; childcount--) 
 			{
 
 				print ("colllider");
@@ -51,9 +51,8 @@ public class HittingInActiveCollsionScript : MonoBehaviour {
 				children.transform.GetChild (childcount).gameObject.GetComponent<Rigidbody> ().mass = 10;
 				children.transform.GetChild (childcount).transform.gameObject.AddComponent<BoxCollider> ();
 			
-				// Each child is unparented inside the loop while the loop counts up, so the next
-				// child shifts down into the freed index. Only about half the children are
-				// detached per pass; for example, 4 wheels give 2.
+				// Each child is unparented inside the loop, which shifts the later children down,
+				// so the loop counts down from the last child.
 				children.transform.GetChild (childcount).transform.SetParent (null);
 			}
 			Debug.Log ("Coming Inside Police Car Inactive Check................");
@@ -76,7 +75,7 @@ public class HittingInActiveCollsionScript : MonoBehaviour {
     public void cardestroy()
     {
         var children = transform.gameObject.transform.GetComponentInParent<VehicleAlreadyHitCheckScript>().gameObject.GetComponentInChildren<ChildrenofWheels>().gameObject;
-        for (int childcount = 0; childcount < children.transform.childCount; childcount++)
+        for (int childcount = children.transform.childCount - 1; childcount >= 0; childcount--)
         {
 
             print("colllider");

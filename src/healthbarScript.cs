@@ -14,6 +14,13 @@ public class healthbarScript : MonoBehaviour
 
     private void Update()
     {
+        // Once the bar is empty, the fire shows and the success screen follows; the fire being shown
+        // keeps this from starting twice.
+        if (healthbar.fillAmount == 0 && !fire.activeSelf)
+        {
+            fire.SetActive(true);
+            StartCoroutine(objSuccess());
+        }
     }
 
     private IEnumerator objSuccess()
