@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -31,9 +32,9 @@ public abstract class SceneTest
 	/// inactive object of the field's name, an Image, Text or Camera field with a new one.</summary>
 	protected static T Add<T>(GameObject go) where T : Component, new() => Fill(go.AddComponent<T>());
 
-	protected static T Fill<T>(T c)
+	protected static T Fill<T>(T c) where T : Component
 	{
-		foreach (FieldInfo f in typeof(T).GetFields())
+		foreach (FieldInfo f in c.GetType().GetFields())
 		{
 			if (f.GetValue(c) != null) continue;
 			if (f.FieldType == typeof(GameObject)) f.SetValue(c, Obj(f.Name));
@@ -93,6 +94,19 @@ public abstract class SceneTest
 		for (int i = 0; i < 4; i++) Obj("Wheel" + i).transform.SetParent(wheels.transform);
 		return robber;
 	}
+
+	/// <summary>The wheels under the robber's ChildrenofWheels, and a check that each has come off with
+	/// its own body and collider.</summary>
+	protected static Transform[] Wheels(GameObject robber)
+	{
+		Transform holder = robber.GetComponentInChildren<ChildrenofWheels>().transform;
+		return Enumerable.Range(0, holder.childCount).Select(holder.GetChild).ToArray();
+	}
+
+	protected static void AssertOff(Transform[] wheels) =>
+		Assert.All(wheels, w => Assert.True(w.parent == null && w.GetComponent<Rigidbody>().mass == 10f && w.GetComponent<BoxCollider>() != null));
+
+	protected static GameObject Field(object script, string name) => (GameObject)script.GetType().GetField(name).GetValue(script);
 
 	/// <summary>Delivers the host's OnCollisionEnter to self, from other's collider.</summary>
 	protected static void Hit(Component self, GameObject other) =>
