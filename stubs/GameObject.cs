@@ -75,9 +75,9 @@ namespace UnityEngine
 				return default;
 			}
 			T found = GetComponent<T>();
-			foreach (Transform child in transform.children)
+			for (int i = 0; found == null && i < transform.childCount; i++)
 			{
-				found = found != null ? found : child.gameObject.GetComponentInChildren<T>();
+				found = transform.GetChild(i).gameObject.GetComponentInChildren<T>();
 			}
 			return found;
 		}
