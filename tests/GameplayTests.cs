@@ -88,6 +88,7 @@ public class GameplayTests : SceneTest
 		Gameplay play = Car<Gameplay>(main);
 		GameObject bike = Bike();
 		play.biker1.SetActive(true);
+		play.motorbike.SetActive(true);
 		play.biker1.transform.position = new Vector3(0f, 0f, 30f);
 		play.ragdoll5.AddComponent<Rigidbody>();
 		play.ragdoll5.SetActive(true);

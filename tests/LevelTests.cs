@@ -111,6 +111,7 @@ public class LevelTests : SceneTest
 		Assert.True(!pickup.activeSelf && two.RunTimeChilds[2].activeSelf && two.enteranim.activeSelf && two.enterfemaleone.activeSelf);
 		Assert.False(two.OffObjects[0].activeSelf);
 		Assert.Equal(250000f, two.GetComponent<Rigidbody>().drag);
+		two.truck.speed = true;
 		Engine.Frame(0.02f);
 		Assert.False(two.truck.speed || two._mainscript.CanvasButtons.activeSelf);
 		Engine.Run(6.2f);
@@ -260,6 +261,7 @@ public class LevelTests : SceneTest
 		Level8Bombplant plant = Add<Level8Bombplant>(carrier);
 		plant.bombhand.SetActive(true);
 		plant.smoke.SetActive(true);
+		plant.collide1.SetActive(true);
 		Engine.Run(1f);
 		GameObject spot = Obj("Spot", "bombplant");
 		Hit(plant, spot);

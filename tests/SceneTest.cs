@@ -61,7 +61,12 @@ public abstract class SceneTest
 		for (int i = 0; i < 10; i++)
 		{
 			main.Objectives[i] = Obj("Objectives" + i);
-			for (int j = 0; j < 4; j++) Obj("stop" + j).transform.SetParent(main.Objectives[i].transform);
+			for (int j = 0; j < 4; j++)
+			{
+				GameObject stop = Obj("stop" + j);
+				stop.SetActive(false);
+				stop.transform.SetParent(main.Objectives[i].transform);
+			}
 		}
 		return main;
 	}
