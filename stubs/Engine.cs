@@ -46,7 +46,7 @@ namespace UnityEngine
 			foreach (var d in destroys.FindAll(i => i.due <= Time.time))
 			{
 				destroys.Remove(d);
-				if (d.obj is GameObject go) go.DestroyNow(); else if (d.obj is Component c) { c.gameObject.components.Remove(c); c.destroyed = true; }
+				if (d.obj is GameObject go) go.DestroyNow();
 			}
 			Each(m => m.Call("LateUpdate"));
 		}
