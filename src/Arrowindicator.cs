@@ -27,7 +27,7 @@ public class Arrowindicator : MonoBehaviour
 
 	private void Update()
 	{
-		if (StaticVariables.LevelCounter == 1 || StaticVariables.LevelCounter == 2 || StaticVariables.LevelCounter == 3 || StaticVariables.LevelCounter == 4 || StaticVariables.LevelCounter == 5 || StaticVariables.LevelCounter == 6 || StaticVariables.LevelCounter == 7 || StaticVariables.LevelCounter == 8 || StaticVariables.LevelCounter == 9 || StaticVariables.LevelCounter == 10 || StaticVariables.counter == 11 || StaticVariables.counter == 12)
+		if (StaticVariables.LevelCounter == 1 || StaticVariables.LevelCounter == 2 || StaticVariables.LevelCounter == 3 || StaticVariables.LevelCounter == 4 || StaticVariables.LevelCounter == 5 || StaticVariables.LevelCounter == 6 || StaticVariables.LevelCounter == 7 || StaticVariables.LevelCounter == 8 || StaticVariables.LevelCounter == 9 || StaticVariables.LevelCounter == 10 || StaticVariables.LevelCounter == 11 || StaticVariables.LevelCounter == 12)
 		{
 			transform.LookAt(new Vector3(RunTimeChilds[StaticVariables.Target - 1].transform.position.x, RunTimeChilds[StaticVariables.Target - 1].transform.position.y, RunTimeChilds[StaticVariables.Target - 1].transform.position.z));
 		}

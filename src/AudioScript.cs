@@ -48,7 +48,6 @@ public class AudioScript : MonoBehaviour
 
 	public void playButtonClickSound()
 	{
-		// Gunfire below ignores this flag.
 		if (StaticVariables.soundsEnabled)
 		{
 			buttonClickSource.Play();
@@ -57,6 +56,9 @@ public class AudioScript : MonoBehaviour
 
 	public void ShootSound()
 	{
-		base.audio.PlayOneShot(machinegun);
+		if (StaticVariables.soundsEnabled)
+		{
+			base.audio.PlayOneShot(machinegun);
+		}
 	}
 }

@@ -38,7 +38,7 @@ public class CarSelectiontesting : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// Counts 2, 3–5, 6–7 and 8–10 hide one to four locks; counts outside 2–10 hide none. This
+		// Counts 2, 3–5, 6–7 and 8 or more hide one to four locks; counts under 2 hide none. This
 		// runs every frame, so a lock hidden here is hidden again right after the arrow buttons
 		// show it.
 		if(unlockedlevels>=2 && unlockedlevels<3)
@@ -56,7 +56,7 @@ public class CarSelectiontesting : MonoBehaviour {
 			lock2.SetActive(false);
 			lock3.SetActive(false);
 		}
-		else if(unlockedlevels>=8 && unlockedlevels<=10)
+		else if(unlockedlevels>=8)
 		{
 			lock1.SetActive(false);
 			lock2.SetActive(false);

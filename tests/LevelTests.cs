@@ -175,12 +175,14 @@ public class LevelTests : SceneTest
 		Assert.False(two.OffObjects[2].activeSelf || two.OffObjects[3].activeSelf);
 	}
 
-	[Fact]
-	public void Arrow_points_at_the_current_objective_child()
+	[Theory]
+	[InlineData(3)]
+	[InlineData(11)]
+	public void Arrow_points_at_the_current_objective_child(int level)
 	{
-		MainScript main = Level(3);
-		main.Objectives[2].transform.GetChild(0).position = new Vector3(10f, 0f, 0f);
-		main.Objectives[2].transform.GetChild(1).position = new Vector3(0f, 0f, -10f);
+		MainScript main = Level(level);
+		main.Objectives[level - 1].transform.GetChild(0).position = new Vector3(10f, 0f, 0f);
+		main.Objectives[level - 1].transform.GetChild(1).position = new Vector3(0f, 0f, -10f);
 		Arrowindicator arrow = Obj("Arrow").AddComponent<Arrowindicator>();
 		arrow._mainscript = main;
 		Engine.Frame(0.02f);

@@ -84,7 +84,7 @@ public class MenuTests : SceneTest
 	[InlineData(5, 2)]
 	[InlineData(7, 3)]
 	[InlineData(10, 4)]
-	[InlineData(11, 0)]
+	[InlineData(11, 4)]
 	public void CarSelectiontesting_saved_count_hides_its_locks(int count, int hidden)
 	{
 		Sources();
@@ -131,7 +131,7 @@ public class MenuTests : SceneTest
 	[Theory]
 	[InlineData(true)]
 	[InlineData(false)]
-	public void Sound_music_and_click_only_while_sounds_are_on_gunfire_always(bool on)
+	public void Sound_music_click_and_gunfire_only_while_sounds_are_on(bool on)
 	{
 		StaticVariables.soundsEnabled = on;
 		AudioSource[] sources = Sources();
@@ -143,6 +143,6 @@ public class MenuTests : SceneTest
 		audio.playButtonClickSound();
 		Assert.Equal(on, sources[0].isPlaying);
 		audio.ShootSound();
-		Assert.True(sources[0].isPlaying);
+		Assert.Equal(on, sources[0].isPlaying);
 	}
 }

@@ -47,7 +47,7 @@ public abstract class SceneTest
 	}
 
 	/// <summary>The Main Camera with AudioListener and AudioScript, and the level's MainScript with its
-	/// HUD and one objective group of four hidden stops per level.</summary>
+	/// HUD and one objective group of four hidden stops per level, ten levels or more.</summary>
 	protected static MainScript Level(int level)
 	{
 		StaticVariables.LevelCounter = level;
@@ -57,8 +57,8 @@ public abstract class SceneTest
 		MainScript main = new GameObject("Level").AddComponent<MainScript>();
 		main.MainCamera = camera;
 		Fill(main);
-		main.Objectives = new GameObject[10];
-		for (int i = 0; i < 10; i++)
+		main.Objectives = new GameObject[Math.Max(level, 10)];
+		for (int i = 0; i < main.Objectives.Length; i++)
 		{
 			main.Objectives[i] = Obj("Objectives" + i);
 			for (int j = 0; j < 4; j++)
