@@ -46,21 +46,21 @@ public class SmoothFollowCS : MonoBehaviour
 
     private void LateUpdate()
     {
-        if (((UnityEngine.Object) this.target) != null)
+        if (this.target != null)
         {
-            float y = this.target.eulerAngles.y;
-            float num2 = this.target.position.y + this.height;
-            float eulerAngles = base.transform.eulerAngles.y;
-            float num4 = base.transform.position.y;
+            float wantedRotationAngle = this.target.eulerAngles.y;
+            float wantedHeight = this.target.position.y + this.height;
+            float currentRotationAngle = base.transform.eulerAngles.y;
+            float currentHeight = base.transform.position.y;
             // Damping is a fraction per frame: 3 * 0.016 s moves about 5% of the remaining angle.
-            eulerAngles = Mathf.LerpAngle(eulerAngles, y, this.rotationDamping * Time.deltaTime);
-            num4 = Mathf.Lerp(num4, num2, this.heightDamping * Time.deltaTime);
-            Quaternion quaternion = Quaternion.Euler(0f, eulerAngles, 0f);
+            currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, this.rotationDamping * Time.deltaTime);
+            currentHeight = Mathf.Lerp(currentHeight, wantedHeight, this.heightDamping * Time.deltaTime);
+            Quaternion currentRotation = Quaternion.Euler(0f, currentRotationAngle, 0f);
             // The camera sits distance units behind the target along the damped yaw, at the damped
             // height.
             base.transform.position = this.target.position;
-            base.transform.position -= (Vector3) ((quaternion * Vector3.forward) * this.distance);
-            base.transform.position = new Vector3(base.transform.position.x, num4, base.transform.position.z);
+            base.transform.position -= (currentRotation * Vector3.forward) * this.distance;
+            base.transform.position = new Vector3(base.transform.position.x, currentHeight, base.transform.position.z);
             base.transform.LookAt(this.target);
         }
     }
