@@ -39,10 +39,10 @@ public class ShootBullet2 : MonoBehaviour
         {
             this.mAudioScript.ShootSound();
             this.nextFire = Time.time + this.fireRate;
-            GameObject obj2 = (GameObject) UnityEngine.Object.Instantiate(this.projectile, this.spawn.transform.position, base.transform.rotation);
+            GameObject bullet = UnityEngine.Object.Instantiate(this.projectile, this.spawn.transform.position, base.transform.rotation);
             // Speed is along local z, taken from this object's rotation rather than the spawn
             // point's.
-            obj2.rigidbody.velocity = obj2.transform.TransformDirection(new Vector3(0f, 0f, this.speed));
+            bullet.rigidbody.velocity = bullet.transform.TransformDirection(new Vector3(0f, 0f, this.speed));
         }
     }
 }
