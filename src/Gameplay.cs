@@ -186,28 +186,28 @@ public class Gameplay : MonoBehaviour {
 
 				robber.GetComponent<AIDriverMotor> ().enabled = false;
 				robber.GetComponent<AIRespawnController> ().enabled = false;
-				GameObject enemy = robber.transform.GetComponentInChildren <ChildrenofWheels>().gameObject;
+				GameObject wheels = robber.transform.GetComponentInChildren <ChildrenofWheels>().gameObject;
 				// Each child gets its own body and collider and is then unparented so it flies off
 				// freely. Detaching moves the later children down a slot, so the loop walks from the
 				// last child down.
-				for (int i = enemy.transform.childCount - 1; i >= 0; i--) {
+				for (int i = wheels.transform.childCount - 1; i >= 0; i--) {
 					print ("colllider");
 					// transform.up here is this object's up axis, not the robber's. Each piece is
 					// pushed relative to the player's orientation.
-					enemy.transform.GetChild (i).gameObject.AddComponent<Rigidbody> ().AddForce (transform.up * 1000);
-					enemy.transform.GetChild (i).gameObject.GetComponent<Rigidbody> ().mass = 10;
-					enemy.transform.GetChild(i).transform.gameObject.AddComponent<BoxCollider>();
-					enemy.transform.GetChild (i).transform.SetParent (null);
+					wheels.transform.GetChild (i).gameObject.AddComponent<Rigidbody> ().AddForce (transform.up * 1000);
+					wheels.transform.GetChild (i).gameObject.GetComponent<Rigidbody> ().mass = 10;
+					wheels.transform.GetChild(i).transform.gameObject.AddComponent<BoxCollider>();
+					wheels.transform.GetChild (i).transform.SetParent (null);
 				}
-				Rigidbody bot = robber.transform.GetComponent<Rigidbody> ();
+				Rigidbody robberbody = robber.transform.GetComponent<Rigidbody> ();
 				// At mass 300, a force of 100000 gives an impulse-like pop of about 333 per unit
 				// mass in a single frame, enough to lift the emptied chassis.
-				bot.mass = 300;
-				bot.AddForce (transform.up * 100000);
+				robberbody.mass = 300;
+				robberbody.AddForce (transform.up * 100000);
 				fire4.SetActive (true);
-				// busted4 is shared by every robber level; only the fire object differs between
-				// them.
-				StartCoroutine (busted4 ());
+				// robberbusted is shared by every robber level; only the fire object differs
+				// between them.
+				StartCoroutine (robberbusted ());
 				print ("collide");
 				StaticVariables.Speed = 0;
 
@@ -221,19 +221,19 @@ public class Gameplay : MonoBehaviour {
 				robber.GetComponent<AIDriverMotor> ().enabled = false;
 				robber.GetComponent<AIRespawnController> ().enabled = false;
 				robber.tag = "Untagged";
-				GameObject enemy = robber.transform.GetComponentInChildren <ChildrenofWheels>().gameObject;
-				for (int i = enemy.transform.childCount - 1; i >= 0; i--) {
+				GameObject wheels = robber.transform.GetComponentInChildren <ChildrenofWheels>().gameObject;
+				for (int i = wheels.transform.childCount - 1; i >= 0; i--) {
 					print ("colllider");
-					enemy.transform.GetChild (i).gameObject.AddComponent<Rigidbody> ().AddForce (transform.up * 1000);
-					enemy.transform.GetChild (i).gameObject.GetComponent<Rigidbody> ().mass = 10;
-					enemy.transform.GetChild(i).transform.gameObject.AddComponent<BoxCollider>();
-					enemy.transform.GetChild (i).transform.SetParent (null);
+					wheels.transform.GetChild (i).gameObject.AddComponent<Rigidbody> ().AddForce (transform.up * 1000);
+					wheels.transform.GetChild (i).gameObject.GetComponent<Rigidbody> ().mass = 10;
+					wheels.transform.GetChild(i).transform.gameObject.AddComponent<BoxCollider>();
+					wheels.transform.GetChild (i).transform.SetParent (null);
 				}
-				Rigidbody bot = robber.transform.GetComponent<Rigidbody> ();
-				bot.mass = 300;
-				bot.AddForce (transform.up * 100000);
+				Rigidbody robberbody = robber.transform.GetComponent<Rigidbody> ();
+				robberbody.mass = 300;
+				robberbody.AddForce (transform.up * 100000);
 				fire.SetActive (true);
-				StartCoroutine (busted4 ());
+				StartCoroutine (robberbusted ());
 				print ("collide");
 				StaticVariables.Speed = 0;
 
@@ -250,18 +250,18 @@ public class Gameplay : MonoBehaviour {
 
 				robber.GetComponent<AIDriverMotor>().enabled = false;
 				robber.GetComponent<AIRespawnController>().enabled = false;
-				GameObject enemy = robber.transform.GetComponentInChildren<ChildrenofWheels>().gameObject;
-				for (int i = enemy.transform.childCount - 1; i >= 0; i--)
+				GameObject wheels = robber.transform.GetComponentInChildren<ChildrenofWheels>().gameObject;
+				for (int i = wheels.transform.childCount - 1; i >= 0; i--)
 				{
 					print("colllider");
-					enemy.transform.GetChild(i).gameObject.AddComponent<Rigidbody>().AddForce(transform.up * 1000);
-					enemy.transform.GetChild(i).gameObject.GetComponent<Rigidbody>().mass = 10;
-					enemy.transform.GetChild(i).transform.gameObject.AddComponent<BoxCollider>();
-					enemy.transform.GetChild(i).transform.SetParent(null);
+					wheels.transform.GetChild(i).gameObject.AddComponent<Rigidbody>().AddForce(transform.up * 1000);
+					wheels.transform.GetChild(i).gameObject.GetComponent<Rigidbody>().mass = 10;
+					wheels.transform.GetChild(i).transform.gameObject.AddComponent<BoxCollider>();
+					wheels.transform.GetChild(i).transform.SetParent(null);
 				}
-				Rigidbody bot = robber.transform.GetComponent<Rigidbody>();
-				bot.mass = 300;
-				bot.AddForce(transform.up * 100000);
+				Rigidbody robberbody = robber.transform.GetComponent<Rigidbody>();
+				robberbody.mass = 300;
+				robberbody.AddForce(transform.up * 100000);
 				if (StaticVariables.LevelCounter == 8)
 				{
 					fire8.SetActive(true);
@@ -274,7 +274,7 @@ public class Gameplay : MonoBehaviour {
 				{
 					fire10.SetActive(true);
 				}
-				StartCoroutine(busted4());
+				StartCoroutine(robberbusted());
 				print("collide");
 				StaticVariables.Speed = 0;
 
@@ -296,12 +296,12 @@ public class Gameplay : MonoBehaviour {
 			// clamp stops the seventh at 0. Levels 6, 7 and 8 to 10 use much smaller steps, making
 			// those robbers far more durable.
 			thiefhealthbaar.fillAmount -= 0.15f;
-			// Each robber hit plays in slow motion; collisionn restores normal speed after one
-			// second of real... scaled time, since WaitForSeconds is scaled, so about 3.3 real
-			// seconds at 0.3.
+			// Each robber hit plays in slow motion; endslowmotion restores normal speed after one
+			// second of scaled time, since WaitForSeconds is scaled, so about 3.3 real seconds at
+			// 0.3.
 			Time.timeScale = 0.3f;
 			print (".............................................." + Time.timeScale);
-			StartCoroutine (collisionn ());
+			StartCoroutine (endslowmotion ());
 		}
 		if (col.gameObject.tag == "Robber" && StaticVariables.LevelCounter == 7) {
 			StaticVariables.isAnimationActive =false;
@@ -311,29 +311,29 @@ public class Gameplay : MonoBehaviour {
 			thiefhealthbaar.fillAmount -= 0.001f;
 			Time.timeScale = 0.3f;
 			print (".............................................." + Time.timeScale);
-			StartCoroutine (collisionn ());
+			StartCoroutine (endslowmotion ());
 		}
 		if (col.gameObject.tag == "Robber" && StaticVariables.LevelCounter == 6) {
 			StaticVariables.isAnimationActive =false;
 			thiefhealthbaar.fillAmount -= 0.01f;
 			Time.timeScale = 0.3f;
 			print (".............................................." + Time.timeScale);
-			StartCoroutine (collisionn ());
+			StartCoroutine (endslowmotion ());
 		}
 		if (StaticVariables.LevelCounter ==1 && col.gameObject.tag == "Prisoner") {
 
 			col.gameObject.SetActive (false);
 			// The prisoner is hidden and replaced by a ragdoll copy at the same pose. Making this
 			// body kinematic stops the player pushing on after impact.
-			GameObject goo = (GameObject)Instantiate(ragdoll,col.transform.position,  col.transform.rotation) ;
+			GameObject ragdollcopy = Instantiate(ragdoll,col.transform.position,  col.transform.rotation) ;
 
 
-			goo.GetComponent<Rigidbody> ().isKinematic = false;
+			ragdollcopy.GetComponent<Rigidbody> ().isKinematic = false;
 			GetComponent<Rigidbody> ().isKinematic = true;
 			// Unlike the robber hits, no coroutine restores timeScale here. It stays at 0.3 until
 			// WinAnimPlay or other code resets it.
 			Time.timeScale = 0.3f;
-			Destroy (goo,3);
+			Destroy (ragdollcopy,3);
 			StartCoroutine (winanim ());
 
 		}
@@ -374,13 +374,13 @@ public class Gameplay : MonoBehaviour {
 
 				col.gameObject.SetActive (false);
 				col.gameObject.tag = "Untagged";
-				GameObject goo = (GameObject)Instantiate(ragdoll5,col.transform.position,  col.transform.rotation) ;
+				GameObject ragdollcopy = Instantiate(ragdoll5,col.transform.position,  col.transform.rotation) ;
 
 
-				goo.GetComponent<Rigidbody> ().isKinematic = false;
+				ragdollcopy.GetComponent<Rigidbody> ().isKinematic = false;
 				GetComponent<Rigidbody> ().isKinematic = true;
 
-				Destroy (goo,3);
+				Destroy (ragdollcopy,3);
 				StartCoroutine (winanim ());
 
 			}
@@ -392,7 +392,7 @@ public class Gameplay : MonoBehaviour {
 				StaticVariables.isAnimationActive = false;
 				thiefhealthbaar.fillAmount -= 0.002f;
 				Time.timeScale = 0.3f;
-				StartCoroutine(collisionn());
+				StartCoroutine(endslowmotion());
 			}
 		}
 
@@ -413,7 +413,7 @@ public class Gameplay : MonoBehaviour {
 		motorbike.SetActive (false);
 
 	}
-	IEnumerator collisionn()
+	IEnumerator endslowmotion()
 	{
 		// The wait is in scaled time. At timeScale 0.3 it lasts about 3.3 real seconds.
 		// Overlapping hits each start their own timer, and the first one to finish resets the
@@ -600,7 +600,7 @@ public class Gameplay : MonoBehaviour {
 	/// Robber levels: 3 s for the wreck to play out, then busted for 2 s, then the win animation.
 	/// Speed is zeroed again after WinAnimPlay.
 	/// </summary>
-	IEnumerator busted4()
+	IEnumerator robberbusted()
 	{
 		yield return new WaitForSeconds(3);
 		busted.SetActive (true);
