@@ -43,22 +43,22 @@ public class HittingInActiveCollsionScript : MonoBehaviour {
 			// The object holding ChildrenofWheels is searched from the vehicle root that holds
 			// VehicleAlreadyHitCheckScript. If either one is missing, this throws.
 			var children = collision.collider.gameObject.transform.GetComponentInParent<VehicleAlreadyHitCheckScript>().gameObject.GetComponentInChildren<ChildrenofWheels>().gameObject;
-			for (int childcount = children.transform.childCount - 1; childcount >= 0; childcount--) 
+			for (int i = children.transform.childCount - 1; i >= 0; i--) 
 			{
 
 				print ("colllider");
-				children.transform.GetChild (childcount).gameObject.AddComponent<Rigidbody> ().AddForce(transform.up * 1000);
-				children.transform.GetChild (childcount).gameObject.GetComponent<Rigidbody> ().mass = 10;
-				children.transform.GetChild (childcount).transform.gameObject.AddComponent<BoxCollider> ();
+				children.transform.GetChild (i).gameObject.AddComponent<Rigidbody> ().AddForce(transform.up * 1000);
+				children.transform.GetChild (i).gameObject.GetComponent<Rigidbody> ().mass = 10;
+				children.transform.GetChild (i).transform.gameObject.AddComponent<BoxCollider> ();
 			
 				// Each child is unparented inside the loop, which shifts the later children down,
 				// so the loop counts down from the last child.
-				children.transform.GetChild (childcount).transform.SetParent (null);
+				children.transform.GetChild (i).transform.SetParent (null);
 			}
 			Debug.Log ("Coming Inside Police Car Inactive Check................");
-			Rigidbody a = collision.collider.gameObject.transform.GetComponentInParent<Rigidbody> ();
-			a.mass = 300;
-			a.AddForce (transform.up * 100000);
+			Rigidbody body = collision.collider.gameObject.transform.GetComponentInParent<Rigidbody> ();
+			body.mass = 300;
+			body.AddForce (transform.up * 100000);
 		}
 
 	}
@@ -75,19 +75,19 @@ public class HittingInActiveCollsionScript : MonoBehaviour {
     public void cardestroy()
     {
         var children = transform.gameObject.transform.GetComponentInParent<VehicleAlreadyHitCheckScript>().gameObject.GetComponentInChildren<ChildrenofWheels>().gameObject;
-        for (int childcount = children.transform.childCount - 1; childcount >= 0; childcount--)
+        for (int i = children.transform.childCount - 1; i >= 0; i--)
         {
 
             print("colllider");
-            children.transform.GetChild(childcount).gameObject.AddComponent<Rigidbody>().AddForce(transform.up * 1000);
-            children.transform.GetChild(childcount).gameObject.GetComponent<Rigidbody>().mass = 10;
-            children.transform.GetChild(childcount).transform.gameObject.AddComponent<BoxCollider>();
+            children.transform.GetChild(i).gameObject.AddComponent<Rigidbody>().AddForce(transform.up * 1000);
+            children.transform.GetChild(i).gameObject.GetComponent<Rigidbody>().mass = 10;
+            children.transform.GetChild(i).transform.gameObject.AddComponent<BoxCollider>();
 
-            children.transform.GetChild(childcount).transform.SetParent(null);
+            children.transform.GetChild(i).transform.SetParent(null);
         }
-        Rigidbody a = transform.gameObject.transform.GetComponentInParent<Rigidbody>();
-        a.mass = 300;
-        a.AddForce(transform.up * 100000);
+        Rigidbody body = transform.gameObject.transform.GetComponentInParent<Rigidbody>();
+        body.mass = 300;
+        body.AddForce(transform.up * 100000);
     }
 
     IEnumerator Wait()
