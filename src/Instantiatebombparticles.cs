@@ -14,7 +14,7 @@ public class Instantiatebombparticles : MonoBehaviour
 
     public bool isblast2;
 
-	int Score = 6;
+	int countdown = 6;
 
     // Start is called before the first frame update
     void Start()
@@ -26,20 +26,20 @@ public class Instantiatebombparticles : MonoBehaviour
     void Update()
     {
 		// This counts down one step every 0.5 s starting from 6, showing 5 down to 0. The last
-		// wait is not started once Score reaches 0.
+		// wait is not started once countdown reaches 0.
 		if (!isblast)
 		{
 			isblast = true;
-			Score--;
-			blast.text = " " + Score;
-			if(Score > 0)
+			countdown--;
+			blast.text = " " + countdown;
+			if(countdown > 0)
 			{
 				StartCoroutine(wait());
 			}
 		}
-        // Once Score is 0 this stays true, so a new smoke copy is spawned every frame from then
-        // on.
-        if(Score <= 0)
+        // Once countdown is 0 this stays true, so a new smoke copy is spawned every frame from
+        // then on.
+        if(countdown <= 0)
         {
             isblast2 = true;
         }
@@ -61,7 +61,7 @@ public class Instantiatebombparticles : MonoBehaviour
 		smoke.SetActive (true);
 		// Each copy lives 0.5 s. Because smoke itself was activated first, the copies spawn
 		// active.
-		GameObject a = Instantiate(smoke, transform.position, transform.rotation);
-		Destroy (a, 0.5f);
+		GameObject smokecopy = Instantiate(smoke, transform.position, transform.rotation);
+		Destroy (smokecopy, 0.5f);
 	}
 }

@@ -34,8 +34,8 @@ public class Level8Bombplant : MonoBehaviour
         if (startblast)
 		{
 			// This spawns a 0.5 s smoke copy every frame for as long as startblast is true.
-			GameObject a = Instantiate(smoke, transform.position, transform.rotation);
-			Destroy(a, 0.5f);
+			GameObject smokecopy = Instantiate(smoke, transform.position, transform.rotation);
+			Destroy(smokecopy, 0.5f);
 		}
     }
 
