@@ -131,7 +131,7 @@ public class Gameplaytwo : MonoBehaviour
                 RunTimeChilds[StaticVariables.Counter].gameObject.SetActive(true);
                 enterfemaleone.SetActive(true);
                 enteranim.SetActive(true);
-                StartCoroutine(EnterAninCamera());
+                StartCoroutine(EnterAnimCamera());
                 // OffObjects is indexed with a per-level offset: level 2 gives index 0 and level 4
                 // gives index 2. The Inspector array must match these offsets.
                 OffObjects[StaticVariables.LevelCounter - 2].SetActive(false);
@@ -147,13 +147,13 @@ public class Gameplaytwo : MonoBehaviour
                 enterprisoner.SetActive(true);
                 enternewsreader.SetActive(true);
                 enteranim.SetActive(true);
-                StartCoroutine(EnterAninCamera());
+                StartCoroutine(EnterAnimCamera());
                 OffObjects[StaticVariables.LevelCounter - 2].SetActive(false);
             }
 
             if (StaticVariables.LevelCounter == 5)
             {
-                // LevelAnims picks which stop of a multi-stop level this is. EnterAninCamera
+                // LevelAnims picks which stop of a multi-stop level this is. EnterAnimCamera
                 // raises it 6 s after the cutscene starts, so a second pickup hit inside that
                 // window replays branch 0.
                 if (StaticVariables.LevelAnims == 0)
@@ -168,14 +168,14 @@ public class Gameplaytwo : MonoBehaviour
                     enternewsreader.SetActive(true);
                     enteranim.SetActive(true);
                     print("enteranim is" + StaticVariables.LevelAnims);
-                    StartCoroutine(EnterAninCamera());
+                    StartCoroutine(EnterAnimCamera());
                     StaticVariables.isAnimationActive = true;
                     print("animactive" + StaticVariables.isAnimationActive);
-                    StartCoroutine(ResetAnimationCourotune());
+                    StartCoroutine(ResetAnimationCoroutine());
 
 
-                    // Level 5's first stop uses offset 3 (index 2), while its second stop at line
-                    // 175 uses offset 2 (index 3).
+                    // Level 5's first stop uses offset 3 (index 2), while its second stop below
+                    // uses offset 2 (index 3).
                     OffObjects[StaticVariables.LevelCounter - 3].SetActive(false);
 
 
@@ -193,7 +193,7 @@ public class Gameplaytwo : MonoBehaviour
                     enteranim.SetActive(true);
                     StaticVariables.isAnimationActive = true;
                     print("enteranim is" + StaticVariables.LevelAnims);
-                    StartCoroutine(EnterAninCamera());
+                    StartCoroutine(EnterAnimCamera());
                     print(StaticVariables.LevelCounter);
                     print("animactive" + StaticVariables.isAnimationActive);
                     OffObjects[StaticVariables.LevelCounter - 2].SetActive(false);
@@ -211,7 +211,7 @@ public class Gameplaytwo : MonoBehaviour
                 enterfemaleone.SetActive(true);
                 enternewsreader.SetActive(true);
                 enteranim.SetActive(true);
-                StartCoroutine(EnterAninCamera());
+                StartCoroutine(EnterAnimCamera());
                 OffObjects[StaticVariables.LevelCounter - 3].SetActive(false);
             }
 
@@ -229,10 +229,10 @@ public class Gameplaytwo : MonoBehaviour
                     enternewsreader.SetActive(true);
                     enteranim.SetActive(true);
                     print("enteranim is" + StaticVariables.LevelAnims);
-                    StartCoroutine(EnterAninCamera());
+                    StartCoroutine(EnterAnimCamera());
                     StaticVariables.isAnimationActive = true;
                     print("animactive" + StaticVariables.isAnimationActive);
-                    StartCoroutine(ResetAnimationCourotune());
+                    StartCoroutine(ResetAnimationCoroutine());
 
 
                     // For level 8, the first stop hides index 5 and the second hides index 6. For
@@ -254,7 +254,7 @@ public class Gameplaytwo : MonoBehaviour
                     enteranim.SetActive(true);
                     StaticVariables.isAnimationActive = true;
                     print("enteranim is" + StaticVariables.LevelAnims);
-                    StartCoroutine(EnterAninCamera());
+                    StartCoroutine(EnterAnimCamera());
                     print(StaticVariables.LevelCounter);
                     print("animactive" + StaticVariables.isAnimationActive);
                     OffObjects[StaticVariables.LevelCounter - 2].SetActive(false);
@@ -278,10 +278,10 @@ public class Gameplaytwo : MonoBehaviour
                     enternewsreader.SetActive(true);
                     enteranim.SetActive(true);
                     print("enteranim is" + StaticVariables.LevelAnims);
-                    StartCoroutine(EnterAninCamera());
+                    StartCoroutine(EnterAnimCamera());
                     StaticVariables.isAnimationActive = true;
                     print("animactive" + StaticVariables.isAnimationActive);
-                    StartCoroutine(ResetAnimationCourotune());
+                    StartCoroutine(ResetAnimationCoroutine());
 
 
                     OffObjects[StaticVariables.LevelCounter - 3].SetActive(false);
@@ -300,7 +300,7 @@ public class Gameplaytwo : MonoBehaviour
                     enteranim.SetActive(true);
                     StaticVariables.isAnimationActive = true;
                     print("enteranim is" + StaticVariables.LevelAnims);
-                    StartCoroutine(EnterAninCamera());
+                    StartCoroutine(EnterAnimCamera());
                     print(StaticVariables.LevelCounter);
                     print("animactive" + StaticVariables.isAnimationActive);
                     OffObjects[StaticVariables.LevelCounter - 2].SetActive(false);
@@ -373,7 +373,7 @@ public class Gameplaytwo : MonoBehaviour
                     print("animactive" + StaticVariables.isAnimationActive);
                     // Only the first drop-off of a two-stop level schedules this cleanup. The
                     // second drop-off's passengers stay active.
-                    StartCoroutine(ResetAnimationCourotune2());
+                    StartCoroutine(ResetAnimationCoroutine2());
 
 
                     OnObjects[StaticVariables.LevelCounter - 4].SetActive(true);
@@ -418,7 +418,7 @@ public class Gameplaytwo : MonoBehaviour
                     StartCoroutine(LeaveAnimCamera());
                     StaticVariables.isAnimationActive = true;
                     print("animactive" + StaticVariables.isAnimationActive);
-                    StartCoroutine(ResetAnimationCourotune2());
+                    StartCoroutine(ResetAnimationCoroutine2());
 
 
                     OnObjects[StaticVariables.LevelCounter - 5].SetActive(true);
@@ -477,7 +477,7 @@ public class Gameplaytwo : MonoBehaviour
     /// After 6 s this hides the entry cutscene and moves LevelAnims to the next stop. The 6.1 s
     /// animactive timer later clears isAnimationActive.
     /// </summary>
-    IEnumerator EnterAninCamera()
+    IEnumerator EnterAnimCamera()
     {
         yield return new WaitForSeconds(6);
         enteranim.SetActive(false);
@@ -488,7 +488,7 @@ public class Gameplaytwo : MonoBehaviour
     /// This runs 6.5 s after a first pickup. It clears the flag and hides all three entering
     /// passengers, even ones this level never showed.
     /// </summary>
-    IEnumerator ResetAnimationCourotune()
+    IEnumerator ResetAnimationCoroutine()
     {
         yield return new WaitForSeconds(6.5f);
         StaticVariables.isAnimationActive = false;
@@ -499,7 +499,7 @@ public class Gameplaytwo : MonoBehaviour
         print("animactive" + StaticVariables.isAnimationActive);
     }
 
-    IEnumerator ResetAnimationCourotune2()
+    IEnumerator ResetAnimationCoroutine2()
     {
         yield return new WaitForSeconds(7);
         StaticVariables.isAnimationActive = false;
